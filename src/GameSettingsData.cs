@@ -1,0 +1,17 @@
+using System;
+using Newtonsoft.Json;
+using UnityEngine;
+using Newtonsoft.Json;
+using System;
+
+/// <summary>
+/// Public fields plus [Serializable] let Unity and Json.NET persist this record.
+/// </summary>
+[Serializable]
+public class GameSettingsData
+{
+
+    public string binaryInstallTime;
+
+    public bool installDataSaved;
+}
