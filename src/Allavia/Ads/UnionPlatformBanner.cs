@@ -96,16 +96,11 @@ namespace Allavia.Ads {
 			doLoadBannerCallback(false);
 		}
 
-        /// <summary>
-        /// The banner is shown here and again by the ShowBanner callback, so a successful load
-        /// calls ShowNativeBanner twice.
-        /// </summary>
         public void OnNativeAdLoad(AndroidJavaObject list, NativeAd ad) {
 			Debug.Log("[UnionPlatformBanner] Banner loaded.");
 			mPlatformAdaptor.OnNativeAdLoad(list, ad);
 			SendAdEvent(AdEventType.BANNER_AD_LOADED);
 			doLoadBannerCallback(true);
-			ShowNativeBanner();
 		}
 
 		/// <summary>

@@ -6,7 +6,7 @@ namespace Allavia.Ads {
 	/// Variant banner handler that shows through ShowBannerAd and reloads when the SDK reports a
 	/// banner load.
 	/// </summary>
-	public class UnionPlatformBannerTest : MonoBehaviour, IBannerAdListener {
+	public class UnionPlatformBannerTest : MonoBehaviour, IBannerAdListener, INativeAdListener {
 		public string androidID;
 		public string iosID;
 		public Vector2 imageAcceptedSize = new Vector2(600, 150);
@@ -65,8 +65,6 @@ namespace Allavia.Ads {
 
 			mLoadBannerCallback = callback;
 
-			// The slot is built but never sent to the SDK, so no load starts and the stored
-			// callback stays pending.
 			AdSlot adSlot = new AdSlot.Builder()
 				.SetCodeId(CodeId)
 				.SetSupportDeepLink(supportDeepLink)
@@ -74,6 +72,7 @@ namespace Allavia.Ads {
 				.SetAdCount(adCount)
 				.SetImageAcceptedSize((int)imageAcceptedSize.x, (int)imageAcceptedSize.y)
 				.Build();
+			mAdNative.LoadNativeAd(adSlot, this);
 		}
 
 		void ShowNativeBanner() {

@@ -40,9 +40,7 @@ namespace Allavia.Ads {
 
 		public void LoadInterstitial(OnInterstitialLoadResult callback) {
 			Debug.Log("Load Interstitial: ");
-			// The check reads the shared adaptor, which tracks native ads, not the video held
-			// here.
-			if (mPlatformAdaptor.AreAdsLoaded()) {
+			if (mFullScreenVideoAd != null) {
 				if (callback != null) callback(false);
 				Debug.LogError("[UnionPlatformInterstitial] LoadInterstitialAd: Ads loaded already");
 				return;
@@ -69,7 +67,7 @@ namespace Allavia.Ads {
 		/// </summary>
 		public void LoadFullScreenVideoAd(OnInterstitialLoadResult callback) {
 			Debug.Log("Load FullScreenVideoAd: ");
-			if (mPlatformAdaptor.AreAdsLoaded()) {
+			if (mFullScreenVideoAd != null) {
 				if (callback != null)
 				{
 					callback(true);

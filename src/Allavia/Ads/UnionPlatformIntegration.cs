@@ -72,10 +72,11 @@ namespace Allavia.Ads {
         }
 
         /// <summary>
-        /// The end callback is never invoked here, and the placement is ignored.
+        /// The end callback runs once the show returns; the placement is ignored.
         /// </summary>
         public override void showInterstitial(string placement, OnInterstitialEnd callback) {
             refs.fullScreenHandler.ShowFullScreenVideoAd();
+            if (callback != null) callback();
 		}
 
 		public override bool isRewardedAdAvailable()

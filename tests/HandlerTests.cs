@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using ByteDance.Union;
+using Xunit;
+using static Allavia.Ads.AdEventType;
+
+namespace Allavia.Ads.Tests {
+	/// <summary>
+	/// Jobs 6 and 7: the native-ad interstitial and variant banner handlers over their own adaptor.
+	/// </summary>
+	public class HandlerTests : AdsTest {
+		readonly List<bool> mLoadResults = new List<bool>();
+		int mEnds;
+
+		UnionPlatformInterstitial CreateInterstitial(string codeId) {
+			var handler = new UnionPlatformInterstitial() { androidID = codeId };
+			handler.Init(SDK.CreateAdNative(), new UnionPlatformAdaptor(), OnAdEvent);
+			return handler;
+		}
+
+		[Fact]
+		public void Interstitial_LoadsOnce_ThenShowsTheNativeAd() {
+			var handler = CreateInterstitial("inter");
+
+			handler.LoadInterstitial(mLoadResults.Add);
+			handler.LoadInterstitial(mLoadResults.Add);
+			handler.ShowInterstitial(() => mEnds++);
+
+			Assert.Equal(new[] { true, false }, mLoadResults);
+			Assert.Equal(new[] { INTERSTITIAL_AD_LOAD_REQUEST, INTERSTITIAL_AD_READY, INTERSTITIAL_AD_SHOW_REQUEST }, mEvents);
+			Assert.Equal(1, Count("showNativeIntersititialAd(" + ACTIVITY + ", NativeAd:inter)"));
+			Assert.Equal(1, mEnds);
+		}
+
+		[Fact]
+		public void Interstitial_EmptyCodeId_FailsAndShowOnlyEnds() {
+			var handler = CreateInterstitial("");
+
+			handler.LoadInterstitial(mLoadResults.Add);
+			handler.ShowInterstitial(() => mEnds++);
+
+			Assert.Equal(new[] { false }, mLoadResults);
+			Assert.Equal(new[] { INTERSTITIAL_AD_LOAD_REQUEST, INTERSTITIAL_AD_SHOW_FAILED }, mEvents);
+			Assert.Equal(1, Count("ERROR: [UnionPlatformInterstitial] ShowInterstitial: Ads not loaded"));
+			Assert.Equal(0, Count("showNativeIntersititialAd("));
+			Assert.Equal(1, mEnds);
+		}
+
+		[Fact]
+		public void BannerTest_LoadsThroughTheSdk_ShowsAHeldAdAtOnce_AndDisposes() {
+			var handler = new UnionPlatformBannerTest() { androidID = "variant" };
+			handler.Init(SDK.CreateAdNative(), new UnionPlatformAdaptor(), OnAdEvent);
+
+			handler.ShowBanner();
+			Assert.Equal(new[] { BANNER_AD_SHOW_REQUEST, BANNER_AD_LOADED, BANNER_AD_SCREEN_PRESENTED }, mEvents);
+			Assert.Equal(1, Count("showBannerAd(" + ACTIVITY + ")"));
+
+			handler.ShowBanner();
+			Assert.Equal(2, Count("showBannerAd(" + ACTIVITY + ")"));
+			Assert.Equal(1, Count("java.util.ArrayList.add("));
+
+			mEvents.Clear();
+			handler.DisposeAds();
+			Assert.Equal(new[] { BANNER_AD_HIDE_REQUEST }, mEvents);
+			Assert.Equal(1, Count("dispatchBannerAd()"));
+		}
+	}
+}
