@@ -11,7 +11,8 @@ using Xunit;
 
 namespace Allavia.Ads.Tests {
 	/// <summary>
-	/// Captures the log, where the stand-ins write every Java call, and the ad events sent.
+	/// Captures the log, where the stand-ins write every Java call, the ad events sent,
+	/// and the load results and end calls handed back.
 	/// </summary>
 	public abstract class AdsTest : IDisposable {
 		public const string ACTIVITY = "com.unity3d.player.UnityPlayer.currentActivity";
@@ -19,6 +20,8 @@ namespace Allavia.Ads.Tests {
 		readonly TextWriter mConsole = Console.Out;
 		readonly StringWriter mLog = new StringWriter();
 		protected readonly List<AdEventType> mEvents = new List<AdEventType>();
+		protected readonly List<bool> mLoadResults = new List<bool>();
+		protected int mEnds;
 
 		protected AdsTest() {
 			Console.SetOut(mLog);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ByteDance.Union;
 using Xunit;
 using static Allavia.Ads.AdEventType;
@@ -8,9 +7,6 @@ namespace Allavia.Ads.Tests {
 	/// Jobs 6 and 7: the native-ad interstitial and variant banner handlers over their own adaptor.
 	/// </summary>
 	public class HandlerTests : AdsTest {
-		readonly List<bool> mLoadResults = new List<bool>();
-		int mEnds;
-
 		UnionPlatformInterstitial CreateInterstitial(string codeId) {
 			var handler = new UnionPlatformInterstitial() { androidID = codeId };
 			handler.Init(SDK.CreateAdNative(), new UnionPlatformAdaptor(), OnAdEvent);

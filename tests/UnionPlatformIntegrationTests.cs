@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Xunit;
 using static Allavia.Ads.AdEventType;
 
@@ -7,9 +6,6 @@ namespace Allavia.Ads.Tests {
 	/// Jobs 1-5, through the provider as init joins it.
 	/// </summary>
 	public class UnionPlatformIntegrationTests : AdsTest {
-		readonly List<bool> mLoadResults = new List<bool>();
-		int mEnds;
-
 		UnionPlatformIntegration CreateProvider(string bannerId = "banner", string fullScreenId = "fullscreen", string rewardedId = "rewarded") {
 			var provider = new UnionPlatformIntegration();
 			provider.refs.bannerHandler = new UnionPlatformBanner() { androidID = bannerId };
