@@ -37,6 +37,18 @@ namespace UnityEngine {
 		public static int width { get; set; }
 	}
 
+	public enum RuntimePlatform {
+		Android,
+		IPhonePlayer,
+	}
+
+	/// <summary>
+	/// The player the game runs on; Android unless set to stand for another device.
+	/// </summary>
+	public static class Application {
+		public static RuntimePlatform platform { get; set; }
+	}
+
 	[AttributeUsage(AttributeTargets.Field)]
 	public class SerializeField : Attribute {
 	}

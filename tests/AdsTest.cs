@@ -6,7 +6,7 @@ using Allavia.Ads;
 using UnityEngine;
 using Xunit;
 
-// The stand-ins keep static state (the console log, Screen.width).
+// The stand-ins keep static state (the console log, Screen.width, Application.platform).
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Allavia.Ads.Tests {
@@ -26,6 +26,7 @@ namespace Allavia.Ads.Tests {
 		protected AdsTest() {
 			Console.SetOut(mLog);
 			Screen.width = 1080;
+			Application.platform = RuntimePlatform.Android;
 		}
 
 		protected string Log { get => mLog.ToString(); }

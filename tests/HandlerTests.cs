@@ -1,4 +1,5 @@
 using ByteDance.Union;
+using UnityEngine;
 using Xunit;
 using static Allavia.Ads.AdEventType;
 
@@ -35,10 +36,22 @@ namespace Allavia.Ads.Tests {
 			handler.ShowInterstitial(() => mEnds++);
 
 			Assert.Equal(new[] { false }, mLoadResults);
-			Assert.Equal(new[] { INTERSTITIAL_AD_LOAD_REQUEST, INTERSTITIAL_AD_SHOW_FAILED }, mEvents);
+			Assert.Equal(new[] { INTERSTITIAL_AD_LOAD_REQUEST, INTERSTITIAL_AD_LOAD_FAILED }, mEvents);
 			Assert.Equal(1, Count("ERROR: [UnionPlatformInterstitial] ShowInterstitial: Ads not loaded"));
 			Assert.Equal(0, Count("showNativeIntersititialAd("));
 			Assert.Equal(1, mEnds);
+		}
+
+		[Fact]
+		public void Interstitial_OnIos_LoadsTheIosUnit() {
+			Application.platform = RuntimePlatform.IPhonePlayer;
+			var handler = CreateInterstitial("");
+			handler.iosID = "inter-ios";
+
+			handler.LoadInterstitial(mLoadResults.Add);
+
+			Assert.Equal(new[] { true }, mLoadResults);
+			Assert.Equal(1, Count("ArrayList.add(NativeAd:inter-ios)"));
 		}
 
 		[Fact]
@@ -58,6 +71,9 @@ namespace Allavia.Ads.Tests {
 			handler.DisposeAds();
 			Assert.Equal(new[] { BANNER_AD_HIDE_REQUEST }, mEvents);
 			Assert.Equal(1, Count("dispatchBannerAd()"));
+
+			handler.OnError(-1, "Late answer");
+			Assert.Equal(new[] { BANNER_AD_HIDE_REQUEST, BANNER_AD_LOAD_FAILED }, mEvents);
 		}
 	}
 }

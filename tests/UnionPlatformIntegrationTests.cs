@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 using static Allavia.Ads.AdEventType;
 
@@ -22,6 +23,18 @@ namespace Allavia.Ads.Tests {
 
 			Assert.Equal(new[] { BANNER_AD_SHOW_REQUEST, BANNER_AD_LOADED, BANNER_AD_SCREEN_PRESENTED }, mEvents);
 			Assert.Equal(1, Count("showNativeBannerAd(" + ACTIVITY + ", NativeAd:banner, 960, 225)"));
+		}
+
+		[Fact]
+		public void ShowBanner_ALateSecondAnswer_IsHeldWithoutAShow() {
+			var provider = CreateProvider();
+			provider.showBanner();
+			mEvents.Clear();
+
+			provider.refs.bannerHandler.OnNativeAdLoad(new AndroidJavaObject("java.util.ArrayList"), null);
+
+			Assert.Equal(new[] { BANNER_AD_LOADED }, mEvents);
+			Assert.Equal(1, Count("showNativeBannerAd("));
 		}
 
 		[Fact]
@@ -72,6 +85,17 @@ namespace Allavia.Ads.Tests {
 
 			Assert.Equal(new[] { INTERSTITIAL_AD_LOAD_REQUEST }, mEvents);
 			Assert.Equal(new[] { true, true }, mLoadResults);
+		}
+
+		[Fact]
+		public void FullScreenLoadInterstitial_LoadsWithABannerShown_AndRefusesWithAVideoHeld() {
+			var provider = CreateProvider();
+			provider.showBanner();
+
+			provider.refs.fullScreenHandler.LoadInterstitial(mLoadResults.Add);
+			provider.refs.fullScreenHandler.LoadInterstitial(mLoadResults.Add);
+
+			Assert.Equal(new[] { true, false }, mLoadResults);
 		}
 
 		[Fact]

@@ -24,7 +24,7 @@ namespace Allavia.Ads {
 		OnAdEventCallback mOnAdEvent;
 
 		LoadBannerCallback mLoadBannerCallback;
-		public string CodeId { get => androidID; }
+		public string CodeId { get => Application.platform == RuntimePlatform.IPhonePlayer ? iosID : androidID; }
 
 
 		public void Init(AdNative adNative, UnionPlatformAdaptor platformAdaptor, OnAdEventCallback onAdEvent) {
@@ -104,13 +104,13 @@ namespace Allavia.Ads {
 		}
 
 		/// <summary>
-		/// The field is cleared before invoking so the callback runs at most once per load; a null
-		/// callback throws here.
+		/// The field is cleared before invoking so the callback runs at most once per load; a later
+		/// answer with no callback pending is skipped.
 		/// </summary>
 		void doLoadBannerCallback(bool result) {
 			var callback = mLoadBannerCallback;
 			mLoadBannerCallback = null;
-			callback(result);
+			callback?.Invoke(result);
 		}
 
 		void SendAdEvent(AdEventType eventType) {

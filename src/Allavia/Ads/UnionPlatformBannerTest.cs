@@ -19,7 +19,7 @@ namespace Allavia.Ads {
 		OnAdEventCallback mOnAdEvent;
 
 		LoadBannerCallback mLoadBannerCallback;
-		public string CodeId { get => androidID; }
+		public string CodeId { get => Application.platform == RuntimePlatform.IPhonePlayer ? iosID : androidID; }
 
 
 		public void Init(AdNative adNative, UnionPlatformAdaptor platformAdaptor, OnAdEventCallback onAdEvent)
@@ -96,12 +96,12 @@ namespace Allavia.Ads {
 		}
 
 		/// <summary>
-		/// Throws if no callback is pending, such as when OnError arrives with no load in progress.
+		/// Skipped if no callback is pending, such as when OnError arrives with no load in progress.
 		/// </summary>
 		void doLoadBannerCallback(bool result) {
 			var callback = mLoadBannerCallback;
 			mLoadBannerCallback = null;
-			callback(result);
+			callback?.Invoke(result);
 		}
 
 		void SendAdEvent(AdEventType eventType) {

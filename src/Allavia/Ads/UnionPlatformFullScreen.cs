@@ -20,7 +20,7 @@ namespace Allavia.Ads {
 
 		OnInterstitialLoadResult mInterstitialLoadedCallback;
 
-		public string codeId { get => androidID; }
+		public string codeId { get => Application.platform == RuntimePlatform.IPhonePlayer ? iosID : androidID; }
 
 
 		public void Init(AdNative adNative, UnionPlatformAdaptor platformAdaptor, OnAdEventCallback onAdEvent) {

@@ -19,7 +19,7 @@ namespace Allavia.Ads {
 		OnInterstitialLoadResult mInterstitialLoadedCallback;
 		OnAdEventCallback mOnAdEvent;
 
-		public string CodeId { get => androidID; }
+		public string CodeId { get => Application.platform == RuntimePlatform.IPhonePlayer ? iosID : androidID; }
 
 
 		public void Init(AdNative adNative, UnionPlatformAdaptor platformAdaptor, OnAdEventCallback onAdEvent) {
@@ -68,13 +68,10 @@ namespace Allavia.Ads {
 			if (callback != null) callback();
 		}
 
-		/// <summary>
-		/// A load error is reported as a show failure event.
-		/// </summary>
 		public void OnError(int code, string message) {
 			Debug.LogError("[UnionPlatformInterstitial] Error loading interstitials: " + code + " < > " + message);
 			mInterstitialLoadedCallback?.Invoke(false);
-			SendAdEvent(AdEventType.INTERSTITIAL_AD_SHOW_FAILED);
+			SendAdEvent(AdEventType.INTERSTITIAL_AD_LOAD_FAILED);
 		}
 
 		/// <summary>

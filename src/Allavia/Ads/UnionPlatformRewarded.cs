@@ -18,7 +18,7 @@ namespace Allavia.Ads {
 		RewardedResultCallback mRewardedResultCallback;
 		bool mRewardVerified;
 
-		public string codeId { get => androidID; }
+		public string codeId { get => Application.platform == RuntimePlatform.IPhonePlayer ? iosID : androidID; }
 
 		public bool IsRewardedAdAvailable { get => mRewardVideoAd != null; }
 
