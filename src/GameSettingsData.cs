@@ -1,8 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using UnityEngine;
-using Newtonsoft.Json;
-using System;
 
 /// <summary>
 /// Public fields plus [Serializable] let Unity and Json.NET persist this record.
