@@ -50,8 +50,7 @@ namespace Allavia.Ads
         /// field as well as returning it.
         /// </summary>
         private AndroidJavaObject GetNativeAdManager() {
-            var unityPlayer = new AndroidJavaClass(NATIVE_ADMANAGER_CLASS_NAME);
-            mNativeAdManager = unityPlayer.CallStatic<AndroidJavaObject>(GET_NATIVE_MANAGER_METHOD);
+            mNativeAdManager = new AndroidJavaClass(NATIVE_ADMANAGER_CLASS_NAME).CallStatic<AndroidJavaObject>(GET_NATIVE_MANAGER_METHOD);
             return mNativeAdManager;
         }
         private AndroidJavaObject GetActivity() {
@@ -63,12 +62,12 @@ namespace Allavia.Ads
             // answer.
             if (list.Call<int>("size") > 0) {
                 
-                var ad1 = list.Call<AndroidJavaObject>("get", 0);
+                var firstAd = list.Call<AndroidJavaObject>("get", 0);
                 
                 // Both fields point at the same Java object, so disposing one through DisposeAds
                 // must also clear the other.
-                mIntersititialAd = ad1;
-                mBannerAd = ad1;
+                mIntersititialAd = firstAd;
+                mBannerAd = firstAd;
             }
         }
         
