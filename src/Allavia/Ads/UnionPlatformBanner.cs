@@ -76,7 +76,7 @@ namespace Allavia.Ads {
 		/// rate 1080/720 = 1.5, so 640x150 becomes 960x225.
 		/// </summary>
 		Vector2 adjustedBannerSize { get {
-				var rate = ((float)Screen.width) / referenceScreen.x;
+				var rate = Screen.width / referenceScreen.x;
 				return new Vector2(rate * imageSizeInReferenceScreen.x, rate * imageSizeInReferenceScreen.y);
 			}
 		}
