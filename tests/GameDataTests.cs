@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Allavia.Ads.Tests {
 	/// <summary>
-	/// Jobs 9 and 10: the event interpreter over the save file, and the settings record.
+	/// The event interpreter over the save file, and the settings record.
 	/// </summary>
 	public class GameDataTests : AdsTest {
 		[Fact]

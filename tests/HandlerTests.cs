@@ -5,7 +5,7 @@ using static Allavia.Ads.AdEventType;
 
 namespace Allavia.Ads.Tests {
 	/// <summary>
-	/// Jobs 6 and 7: the native-ad interstitial and variant banner handlers over their own adaptor.
+	/// The native-ad interstitial and variant banner handlers over their own adaptor.
 	/// </summary>
 	public class HandlerTests : AdsTest {
 		UnionPlatformInterstitial CreateInterstitial(string codeId) {

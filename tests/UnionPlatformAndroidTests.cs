@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Allavia.Ads.Tests {
 	/// <summary>
-	/// Job 8: the Android bridge, called directly.
+	/// The Android bridge, called directly.
 	/// </summary>
 	public class UnionPlatformAndroidTests : AdsTest {
 		readonly UnionPlatformAndroid mAndroid = new UnionPlatformAndroid();

@@ -4,7 +4,7 @@ using static Allavia.Ads.AdEventType;
 
 namespace Allavia.Ads.Tests {
 	/// <summary>
-	/// Jobs 1-5, through the provider as init joins it.
+	/// The banner, interstitial and rewarded ads, through the provider as init joins it.
 	/// </summary>
 	public class UnionPlatformIntegrationTests : AdsTest {
 		UnionPlatformIntegration CreateProvider(string bannerId = "banner", string fullScreenId = "fullscreen", string rewardedId = "rewarded") {
